@@ -130,6 +130,7 @@ public class MainController : MonoBehaviour {
         fx.enabled = true;
         fx2.enabled = true;
         fx3.enabled = true;
+        xLayer.sprite = sHand[iHand];
 
         // Step 0.067 gives about 15 steps from 1 down to about 0.06, so alpha is set to 0
         // afterwards.
