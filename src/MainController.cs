@@ -49,6 +49,7 @@ public class MainController : MonoBehaviour {
 
     public void SetScreen(int number)
     {
+        CancelInvoke("DoNext");
         screenN = number;
         foreach (GameObject g in goScreen)
         {

@@ -83,6 +83,9 @@ namespace UnityEngine
 
         public void StopCoroutine(string methodName) =>
             Engine.timers.RemoveAll(t => t.owner == this && t.name == methodName && t.routine != null);
+
+        public void CancelInvoke(string methodName) =>
+            Engine.timers.RemoveAll(t => t.owner == this && t.name == methodName && t.routine == null);
     }
 
     public struct Vector3
