@@ -28,10 +28,8 @@ public class AdMobeController : MonoBehaviour {
 
     void RequestBanner()
     {
-        string adUnitId = idBaner;
-
         // Create a smart banner at the bottom of the screen.
-        bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
+        bannerView = new BannerView(idBaner, AdSize.SmartBanner, AdPosition.Bottom);
         // Create an empty ad request.
         AdRequest request = new AdRequest.Builder().Build();
         // Register for ad events.
@@ -42,8 +40,7 @@ public class AdMobeController : MonoBehaviour {
     /////   INTERSTITIAL   /////
     void InitInterstitial()
     {
-        string adUnitId = idInterstitial;
-        this.interstitial = new InterstitialAd(adUnitId);
+        this.interstitial = new InterstitialAd(idInterstitial);
         // Called when an ad request has successfully loaded.
         this.interstitial.AdLoaded += HandleInterstitialAdLoaded;
         LoadInterstitial();
