@@ -113,19 +113,19 @@ public class MainController : MonoBehaviour {
 
         print(Screen.height);
 
-        Color cImgLayer = xFlash.color;
-        cImgLayer.a = 0;
+        Color cFlash = xFlash.color;
+        cFlash.a = 0;
         aS.Play();
         // Alpha steps 0, 0.15 … 0.9 (7 steps); the next step overshoots 1, so alpha is set to
         // exactly 1 afterwards.
         for (float i = 0; i <= 1; i += 0.15f)
         {
-            cImgLayer.a = i;
-            xFlash.color = cImgLayer;
+            cFlash.a = i;
+            xFlash.color = cFlash;
             yield return new WaitForSeconds(0.01f);
         }
-        cImgLayer.a = 1;
-        xFlash.color = cImgLayer;
+        cFlash.a = 1;
+        xFlash.color = cFlash;
         yield return new WaitForSeconds(0.1f);
         // Filters switch on while the flash is fully opaque.
         fx.enabled = true;
@@ -137,12 +137,12 @@ public class MainController : MonoBehaviour {
         // afterwards.
         for (float i = 1; i >= 0; i -= 0.067f)
         {
-            cImgLayer.a = i;
-            xFlash.color = cImgLayer;
+            cFlash.a = i;
+            xFlash.color = cFlash;
             yield return new WaitForSeconds(0.01f);
         }
-        cImgLayer.a = 0;
-        xFlash.color = cImgLayer;
+        cFlash.a = 0;
+        xFlash.color = cFlash;
     }
     public void BtnScan_Click()
     {
